@@ -67,9 +67,9 @@ public class checkpointSpeed : MonoBehaviour
 	{
 		GameObject go;
 		this.gameObject.tag = "Untagged";
-		// Needs a gate with the number N+1, so the last gate would fail this lookup.
+		// The last gate has no gate N+1 to mark.
 		go = (GameObject.Find("/SpeedRun_Group/checkSpeedRun" + (checkSpeedVar + 1)));
-		go.tag = "checkpoint";
+		if (go) go.tag = "checkpoint";
 		gameManagerGet.checkSpeedVar = gameManagerGet.checkSpeedVar + 1;
 	}
 	
@@ -81,7 +81,7 @@ public class checkpointSpeed : MonoBehaviour
 		checkPointTag = (checkSpeedVar - gameManagerGet.checkSpeedVar);
 		StartCoroutine(timerGet.TempsEnMoinsSpeed(checkPointTag));
 		GameObject go = (GameObject.Find("/SpeedRun_Group/checkSpeedRun" + (checkSpeedVar + 1)));
-		go.tag = "checkpoint";
+		if (go) go.tag = "checkpoint";
 		// Marks every gate from the expected one up to and including this one as passed. The
 		// global counter then stands at N+1, the same as after an in-order pass.
 		while (gameManagerGet.checkSpeedVar < (checkSpeedVar + 1))

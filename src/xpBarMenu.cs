@@ -182,8 +182,7 @@ public class xpBarMenu : MonoBehaviour
             float power;
             float powerMaxCar2;
             power = (powerXpMax.rect.width / powerMax) * powerCar2;
-            // Car 2's cap bar uses the nitro track's width instead of its own scaled maximum.
-            powerMaxCar2 = nitroXpMax.rect.width;
+            powerMaxCar2 = powerXpMax.rect.width;
             powerXpActu.sizeDelta = new Vector2(power, 11.4f);
             powerXp.sizeDelta = new Vector2(powerMaxCar2, 11.4f);
         }
@@ -229,7 +228,7 @@ public class xpBarMenu : MonoBehaviour
             float driving;
             float drivingMaxCar2;
             driving = (drivingXpMax.rect.width / drivingMax) * drivingCar2;
-            drivingMaxCar2 = nitroXpMax.rect.width;
+            drivingMaxCar2 = drivingXpMax.rect.width;
             drivingXpActu.sizeDelta = new Vector2(driving, 11.4f);
             drivingXp.sizeDelta = new Vector2(drivingMaxCar2, 11.4f);
         }
