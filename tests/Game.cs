@@ -1,6 +1,5 @@
 // What every test starts from: a new engine with the start's own scenes, driven through the
 // host entry as the start drives it.
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -58,5 +57,14 @@ public abstract class Game
     {
         Find(rider).transform.position = Find(gate).transform.position;
         Host.Run(0.5f);
+    }
+
+    // After the countdown, the player passes all three gates of a Portal or LongRoad race.
+    protected static void Win()
+    {
+        Host.Run(3.1f);
+        Pass("checkpoint");
+        Pass("checkpoint");
+        Pass("checkpoint");
     }
 }

@@ -222,10 +222,7 @@ public class RaceTests : Game
     public void WinningFillsTheVictoryTableSavesXpAndUnlocksTheNextStage()
     {
         Race("Portal", 1);
-        Host.Run(3.1f);
-        Pass("checkpoint");
-        Pass("checkpoint");
-        Pass("checkpoint");
+        Win();
         float left = Timer.temps;
         Assert.True(Timer.endGame);
         Assert.Equal(2, PlayerPrefs.GetInt("PORTALLEVELMAX"));

@@ -8,14 +8,6 @@ public class RuleTests : Game
 {
     static tableauVictoire Table => Get<tableauVictoire>("tableauVictoire");
 
-    static void Win()
-    {
-        Host.Run(3.1f);
-        Pass("checkpoint");
-        Pass("checkpoint");
-        Pass("checkpoint");
-    }
-
     [Fact]
     public void RidersSetTheBaseTimeTheCountersAndTheXpMultiplier()
     {
