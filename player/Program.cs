@@ -72,7 +72,7 @@ static class Program
                 Host.Run(Number(w[1]));
                 return;
             case "load":
-                Application.LoadLevel(w[1]);
+                Host.LoadScene(w[1]);
                 break;
             case "screen":
                 foreach (GameObject go in Host.Live())
