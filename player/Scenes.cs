@@ -59,20 +59,17 @@ public static class Scenes
         return rect;
     }
 
-    static T Sounds<T>(string name, string tag, params string[] sounds) where T : MonoBehaviour
+    // The object tagged like the script, with one AudioSource child per sound.
+    static void Sounds<T>(string name, params string[] sounds) where T : MonoBehaviour
     {
-        GameObject go = Obj(name, tag: tag);
+        GameObject go = Obj(name, tag: name);
         T script = go.AddComponent<T>();
         foreach (string sound in sounds)
             typeof(T).GetField(sound + "Sound").SetValue(script, Obj(sound + "Sound", go.transform).AddComponent<AudioSource>());
-        return script;
     }
 
-    static soundEffect SoundEffect() =>
-        Sounds<soundEffect>("soundEffect", "soundEffect", "checkpoint", "iconeMenu", "bonusPlus", "stage", "gong2");
-
-    static soundEffect2 SoundEffect2() =>
-        Sounds<soundEffect2>("soundEffect2", "soundEffect2", "collision", "gong", "go", "levelUp", "stage");
+    static void SoundEffect() => Sounds<soundEffect>("soundEffect", "checkpoint", "iconeMenu", "bonusPlus", "stage", "gong2");
+    static void SoundEffect2() => Sounds<soundEffect2>("soundEffect2", "collision", "gong", "go", "levelUp", "stage");
 
     static void Stages<T>(string prefix, string varPrefix, Transform menu) where T : MonoBehaviour
     {
@@ -132,10 +129,13 @@ public static class Scenes
         Clickable("flecheGauche", xp.transform).AddComponent<chooseCar>();
         GameObject points = Obj("bonusPoint", xp.transform);
         points.AddComponent<bonusPoint>().bonusText = points.AddComponent<TextMesh>();
-        foreach (string plus in new[] { "xpPower+", "xpNitro+", "xpDriving+" })
-            Clickable(plus, xp.transform).AddComponent<Animation>();
-        GameObject.Find("xpPower+").AddComponent<powerPlus>();
-        GameObject.Find("xpDriving+").AddComponent<drivingPlus>();
+        GameObject power = Panel("xpPower+", 0, xp.transform);
+        Box(power, 1);
+        power.AddComponent<powerPlus>();
+        Clickable("xpNitro+", xp.transform);
+        GameObject driving = Panel("xpDriving+", 0, xp.transform);
+        Box(driving, 1);
+        driving.AddComponent<drivingPlus>();
         var bars = xp.AddComponent<xpBarMenu>();
         bars.ft = Bar("ft", xp.transform, 300);
         bars.xpBarMenuActu = Bar("xpBarMenuActu", xp.transform);

@@ -44,6 +44,8 @@ namespace UnityEngine
             Screen.width = 1920;
             Screen.height = 1080;
             Input.acceleration = Vector3.zero;
+            Input.pendingDown.Clear();
+            Input.pendingUp.Clear();
         }
 
         public static void Write(string line)
