@@ -127,13 +127,13 @@ namespace UnityEngine
                 Call(b, "Start");
             }
             Triggers();
-            foreach (MonoBehaviour b in Behaviours()) if (b.isActiveAndEnabled) Call(b, "Update");
+            foreach (MonoBehaviour b in Behaviours()) if (b.started && b.isActiveAndEnabled) Call(b, "Update");
             foreach (Coroutine c in coroutines.ToList())
             {
                 if (!c.owner.gameObject.activeInHierarchy) coroutines.Remove(c);
                 else if (c.steppedFrame < frame && Time.clock >= c.wakeAt - 1e-6) Step(c);
             }
-            foreach (MonoBehaviour b in Behaviours()) if (b.isActiveAndEnabled) Call(b, "LateUpdate");
+            foreach (MonoBehaviour b in Behaviours()) if (b.started && b.isActiveAndEnabled) Call(b, "LateUpdate");
 
             foreach (Object o in toDestroy.ToList())
             {
