@@ -16,9 +16,9 @@ namespace UnityEngine
         {
             get
             {
-                for (Transform t = transform; t != null; t = t.parent)
-                    if (t.gameObject.GetComponent<Rigidbody>()) return t.gameObject.GetComponent<Rigidbody>();
-                return null;
+                Rigidbody body = null;
+                for (Transform t = transform; t != null && !body; t = t.parent) body = t.gameObject.GetComponent<Rigidbody>();
+                return body;
             }
         }
     }

@@ -228,13 +228,13 @@ namespace UnityEngine
         static void Triggers()
         {
             List<Collider> all = Colliders().ToList();
+            List<Rigidbody> bodies = all.Select(c => c.attachedRigidbody).ToList();
             var now = new HashSet<(Collider, Collider)>();
             for (int i = 0; i < all.Count; i++)
                 for (int j = i + 1; j < all.Count; j++)
                 {
                     Collider a = all[i], b = all[j];
-                    Rigidbody ra = a.attachedRigidbody, rb = b.attachedRigidbody;
-                    if ((a.isTrigger || b.isTrigger) && (ra || rb) && ra != rb && a.Overlaps(b)) now.Add((a, b));
+                    if ((a.isTrigger || b.isTrigger) && (bodies[i] || bodies[j]) && bodies[i] != bodies[j] && a.Overlaps(b)) now.Add((a, b));
                 }
             foreach ((Collider a, Collider b) in now.Where(p => !contacts.Contains(p)).ToList())
             {
