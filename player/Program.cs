@@ -32,6 +32,8 @@ static class Program
             {
                 Console.WriteLine("? " + e.Message);
             }
+            // A newly loaded scene runs its first frame before any input reaches it, as in Unity.
+            while (Host.sceneUnplayed) Host.Frame();
             SavePrefs();
         }
     }

@@ -22,6 +22,8 @@ namespace UnityEngine
         internal static string pendingLevel;
 
         public static string scene { get; private set; }
+        // A scene loaded since the last frame began: its scripts have not run Main and Start yet.
+        public static bool sceneUnplayed { get; private set; }
         public static readonly List<string> log = new List<string>();
         public static Action<string> output;
         public static IDictionary<string, object> prefs => PlayerPrefs.values;
@@ -73,6 +75,7 @@ namespace UnityEngine
             coroutines.Clear();
             contacts.Clear();
             scene = name;
+            sceneUnplayed = true;
             build();
             Write("scene loaded: " + name);
             foreach (MonoBehaviour b in Behaviours()) Awake(b);
@@ -112,6 +115,7 @@ namespace UnityEngine
         public static void Frame()
         {
             frame++;
+            sceneUnplayed = false;
             Time.clock += Time.deltaTime;
             Input.down.UnionWith(Input.pendingDown);
             Input.up.UnionWith(Input.pendingUp);
