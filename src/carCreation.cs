@@ -15,7 +15,8 @@ public class carCreation : MonoBehaviour
 		carChoose = PlayerPrefs.GetInt("CARCHOOSE");
 	}
 
-	public virtual void Update()
+	// Saved after every Update, so only a choice that chooseCar has clamped is kept.
+	public virtual void LateUpdate()
 	{
 		if (carChoose != PlayerPrefs.GetInt("CARCHOOSE"))
 			PlayerPrefs.SetInt("CARCHOOSE", carChoose);

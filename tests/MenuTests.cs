@@ -82,10 +82,9 @@ public class MenuTests : Game
         Load("Menu");
         Click("flecheDroite");
         Click("flecheDroite");
-        Host.Frame();
         Assert.Equal(2, PlayerPrefs.GetInt("CARCHOOSE"));
         Click("flecheGauche");
-        Host.Frame();
+        Click("flecheGauche");
         Assert.Equal(1, PlayerPrefs.GetInt("CARCHOOSE"));
         Assert.True(Logged("sound: iconeMenuSound"));
     }
