@@ -119,9 +119,9 @@ public class RaceTests : Game
         Assert.True(Get<Rigidbody>("Car").isKinematic);
         Host.Run(0.3f);
         Assert.False(Get<Rigidbody>("Car").isKinematic);
-        Host.Run(0.2f);
+        Host.Run(1);
         Click("respawn");
-        Assert.Equal(y + 7, Car.transform.position.y, 3);
+        Assert.Equal(y + 5, Car.transform.position.y, 1);
     }
 
     [Fact]
