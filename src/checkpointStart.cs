@@ -7,8 +7,8 @@ using System;
 public class checkpointStart : MonoBehaviour
 {
 	 public virtual  void OnTriggerEnter ( Collider other ) {
-	  // Only a collider tagged "senseurArriere" counts as a pass; any other contact is ignored.
-	  if (other.collider.tag == "senseurArriere") {
+	  // Only the first pass of a collider tagged "senseurArriere" counts; any other contact is ignored.
+	  if (conteur == 0 && other.collider.tag == "senseurArriere") {
 		  conteur += 1;
 		  gameManagerGet.Portail();
 		  soundEffectGet.SoundCheckpoint();

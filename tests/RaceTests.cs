@@ -162,6 +162,10 @@ public class RaceTests : Game
         Assert.Equal(offset.x, offset.z, 2);
         Assert.InRange(offset.x, -1100, 1100);
         Assert.Equal(2, Manager.portail);
+        Car.transform.position = Vector3.zero;
+        Host.Frame();
+        Pass("checkpointStart");
+        Assert.Equal(2, Manager.portail);
     }
 
     [Fact]
