@@ -279,14 +279,15 @@ public static class Scenes
         }
         if (mode == "SpeedRun")
         {
-            // Gate 1 is the start gate, marked from the start.
+            // Gate 1 is marked from the start. A skip marks each gate it passes over through its
+            // checkpointSpeed, so every gate but the last carries one; the last, checkpointSpeed2.
             GameObject group = Obj("SpeedRun_Group");
             for (int i = 1; i <= manager.portail; i++)
             {
                 GameObject gate = Obj("checkSpeedRun" + i, group.transform, i == 1 ? "checkpoint" : "Untagged", z: 40 * i);
                 Box(gate, 10, true);
                 gate.AddComponent<Renderer>();
-                if (i == 1) gate.AddComponent<checkpointSpeed2>();
+                if (i == manager.portail) gate.AddComponent<checkpointSpeed2>();
                 else gate.AddComponent<checkpointSpeed>().checkSpeedVar = i;
             }
         }

@@ -130,13 +130,14 @@ public class RuleTests : Game
     {
         Race("SpeedRun", 1);
         Host.Run(3.1f);
-        Pass("/SpeedRun_Group/checkSpeedRun1");
         float before = Timer.temps;
-        Pass("/SpeedRun_Group/checkSpeedRun3");
+        Pass("/SpeedRun_Group/checkSpeedRun2");
         Assert.Equal("-2", Get<Text>("tempsMoins").text);
-        Assert.Equal(before - 2, Timer.temps, 0.05f);
-        Assert.False(Get<Renderer>("checkSpeedRun2").enabled);
-        Assert.Equal(1, Get<checkpointSpeed>("checkSpeedRun2").conteur);
+        Assert.Equal(before - 0.5f - 2, Timer.temps, 0.05f);
+        Assert.False(Get<Renderer>("checkSpeedRun1").enabled);
+        Assert.Equal(1, Get<checkpointSpeed>("checkSpeedRun1").conteur);
+        Assert.Equal(1, Manager.portail);
+        Pass("/SpeedRun_Group/checkSpeedRun3");
         Assert.True(Table.victoire);
     }
 
