@@ -33,13 +33,14 @@ public class gameManagerScript : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Counts one gate off. At the last one the player wins with no fewer gates than each computer
-	/// rider; otherwise the time is set to 0 and the timer's own defeat runs.
+	/// Counts one gate off. At the last one, in a race that has not ended, the player wins with no
+	/// fewer gates than each computer rider; otherwise the time is set to 0 and the timer's own
+	/// defeat runs.
 	/// </summary>
 	public virtual void Portail()
 	{
 		portail--;
-		if (portail == 0)
+		if (portail == 0 && !timerGet.endGame)
 		{
 			if (portailPlayer >= portailIa1 && portailPlayer >= portailIa2)
 				Victoire();
@@ -51,6 +52,9 @@ public class gameManagerScript : MonoBehaviour
 	public virtual void Victoire()
 	{
 		timerGet.endGame = true;
+		timerGet.musicGame1.Stop();
+		timerGet.musicGame2.Stop();
+		timerGet.musicVictoire.Play();
 		tableauVictoireGet.timeLeftVar = timerGet.temps;
 		tableauVictoireGet.victoire = true;
 		restartVictoryGet.Montre();
@@ -76,6 +80,7 @@ public class gameManagerScript : MonoBehaviour
 	public virtual void Defaite()
 	{
 		timerGet.endGame = true;
+		timerGet.TempsZero();
 	}
 
 	/// <summary>

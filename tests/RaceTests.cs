@@ -214,12 +214,15 @@ public class RaceTests : Game
         Race("Portal", 1);
         Host.Run(3.1f + 90);
         Assert.True(Timer.endGame);
+        Assert.Equal("0.0", Get<Text>("timerText").text);
         Assert.True(Logged("sound: musicDefaite"));
         Assert.False(Find("portailPlIa"));
         Host.Run(2.5f);
         Assert.Contains("default", Get<Animation>("tableauDefaite").played);
         Assert.Equal(0, Find("bouttonGameAssem").transform.localPosition.x);
+        Win();
         Assert.False(Get<tableauVictoire>("tableauVictoire").victoire);
+        Assert.Equal(1, PlayerPrefs.GetInt("PORTALLEVELMAX"));
     }
 
     [Fact]
@@ -233,6 +236,8 @@ public class RaceTests : Game
         Assert.True(Get<Renderer>("restartVictory").enabled);
 
         Host.Run(5);
+        Assert.Equal(1, Host.log.Count(l => l == "sound: musicVictoire"));
+        Assert.False(Get<AudioSource>("musicGame1").isPlaying || Get<AudioSource>("musicGame2").isPlaying);
         Assert.Equal(left.ToString("F1"), Get<TextMesh>("timeLeft").text);
         Assert.Equal(" +700 xp", Get<TextMesh>("levelDone").text);
         Assert.Equal(2, PlayerPrefs.GetInt("LEVELCAR1"));

@@ -151,6 +151,7 @@ public class RuleTests : Game
         Assert.Equal("2", Get<Text>("portailIa1TextVar").text);
         Pass("checkpoint");
         Assert.True(Timer.endGame);
+        Assert.Equal("0.0", Get<Text>("timerText").text);
         Assert.True(Logged("sound: musicDefaite"));
         Assert.False(Table.victoire);
         Assert.Equal(1, PlayerPrefs.GetInt("PORTALLEVELMAX"));
