@@ -19,8 +19,7 @@ static class Program
         LoadPrefs();
         Scenes.Register();
         Host.LoadScene("preMenu");
-        Host.Frame();
-        Host.Frame();
+        while (Host.sceneUnplayed) Host.Frame();
         string line;
         while ((line = Console.ReadLine()) != null)
         {
