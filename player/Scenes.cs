@@ -190,14 +190,11 @@ public static class Scenes
         return car;
     }
 
-    // uiFonction and uiFonctionTuto: the same buttons, panels and car references.
-    static dynamic Controls<T>(Transform ui, GameObject car) where T : MonoBehaviour
+    // uiFonction and uiFonctionTuto: the same buttons and panels; each finds the car itself.
+    static dynamic Controls<T>(Transform ui) where T : MonoBehaviour
     {
         GameObject canvas = Obj("canvasBoutton", ui);
         dynamic controls = canvas.AddComponent<T>();
-        controls.voiture = car;
-        controls.controlGet = car.GetComponent<VehicleControl>();
-        controls.voitureRigid = car.GetComponent<Rigidbody>();
         controls.pause = Obj("pause", canvas.transform);
         controls.dePause = Obj("dePause", canvas.transform);
         GameObject boutton = Obj("boutton", canvas.transform);
@@ -215,10 +212,10 @@ public static class Scenes
 
     static void Tuto()
     {
-        GameObject car = Car();
+        Car();
         Obj("Main Camera", tag: "MainCamera", y: 5, z: -10).AddComponent<Camera>();
         Transform ui = Obj("Canvas", y: -10000).transform;
-        uiFonctionTuto controls = Controls<uiFonctionTuto>(ui, car);
+        uiFonctionTuto controls = Controls<uiFonctionTuto>(ui);
         controls.pause.SetActive(false);
         controls.dePause.SetActive(false);
 
@@ -267,7 +264,7 @@ public static class Scenes
         GameObject sensor = Obj("senseur");
         Box(sensor, 1, true);
         sensor.AddComponent<senseur>();
-        sensor.AddComponent<senseurPos>().voiture = car;
+        sensor.AddComponent<senseurPos>();
 
         var manager = Obj("gameManager", tag: "gameManager").AddComponent<gameManagerScript>();
         manager.nombreIa = 2;
@@ -324,7 +321,7 @@ public static class Scenes
         };
 
         Transform ui = Obj("Canvas", y: -10000).transform;
-        uiFonction controls = Controls<uiFonction>(ui, car);
+        uiFonction controls = Controls<uiFonction>(ui);
         GameObject fakeLoading = Obj("fakeLoading", ui, x: 3000);
         fakeLoading.SetActive(false);
         GameObject counters = Obj("portailPlIa", ui);
@@ -342,7 +339,6 @@ public static class Scenes
         GameObject far = Obj("distance", ui);
         var distanceLeft = far.AddComponent<distance>();
         distanceLeft.distancesText = far.AddComponent<Text>();
-        distanceLeft.voiture = car;
         GameObject speed = Obj("vitesse", ui);
         speed.AddComponent<vitesse>().vitesseText = speed.AddComponent<Text>();
 

@@ -22,9 +22,10 @@ public class distance : MonoBehaviour
 	  checkpoint = GameObject.FindWithTag("checkpoint");
 	 }
 	 public virtual void Update () {
-	  // Looked up again every frame because checkpoints are replaced as they are passed. Update
-	  // can run before Start has found the car.
+	  // Looked up again every frame because checkpoints are replaced as they are passed. Until Start
+	  // has found the car, or once no gate is left tagged, the text stays as it is.
 	  this.checkpoint = GameObject.FindWithTag("checkpoint");
+	  if (!voiture || !checkpoint) return;
 	  var dist = Vector3.Distance(checkpoint.transform.position, voiture.transform.position);
 	  // Whole metres, e.g. 123.6 becomes "124m".
 	  distancesText.text = string.Concat(string.Concat(string.Empty, dist.ToString("F0")), "m");

@@ -18,9 +18,10 @@ using System.Collections;
 	}
 
     /// <summary>
-    /// Copies the car's pose every frame; voiture is only set after Start's 0.5 s wait.
+    /// Copies the car's pose every frame, once Start has found the car after its 0.5 s wait.
     /// </summary>
     public virtual void Update(){
+        if (!voiture) return;
 
         transform.position = voiture.transform.position;
         transform.rotation = voiture.transform.rotation;

@@ -73,6 +73,7 @@ public class uiFonction : MonoBehaviour
     // Update is called once per frame
     public void Update()
     {
+        if (!controlGet) return;
         if (immobile == true)
         {
             // After a respawn, counts down 0.2 seconds and then hands the car back to physics.

@@ -50,8 +50,8 @@ public class uiFonctionTuto : MonoBehaviour
         dePausePosition.x = 1000;
         dePause.transform.localPosition = dePausePosition;
 
-        // Polls every 0.1 seconds until a "Player" object exists; Update needs controlGet before
-        // then.
+        // Polls every 0.1 seconds until a "Player" object exists; Update does nothing until
+        // controlGet is set.
         while (num < 1)
         {
             yield return new WaitForSeconds(0.1f);
@@ -73,6 +73,7 @@ public class uiFonctionTuto : MonoBehaviour
     // Update is called once per frame
     public void Update()
     {
+        if (!controlGet) return;
         if (immobile == true)
         {
             // After a respawn, counts down 0.2 seconds and then returns the car to physics.

@@ -15,6 +15,7 @@ public class RaceTests : Game
         Load("Tuto");
         Send("canvasBoutton", "Accel");
         Host.Run(10);
+        Assert.DoesNotContain(Host.log, l => l.Contains("Exception"));
         Assert.InRange(Car.speed, 178, 182);
         Assert.Same(Car, Get<limitationVitesse>("limitationVitesse").controlGet);
         Assert.True(Find("SettingText"));
@@ -43,6 +44,7 @@ public class RaceTests : Game
         Assert.Equal(new Vector3(0, 5, -10), Find("Main Camera").transform.position);
         Host.Run(1);
         Assert.False(Find("deconteCanvas"));
+        Assert.DoesNotContain(Host.log, l => l.Contains("Exception"));
     }
 
     [Fact]

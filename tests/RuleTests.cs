@@ -142,6 +142,23 @@ public class RuleTests : Game
     }
 
     [Fact]
+    public void ALastGateThatIsAPlainSpeedGateEndsTheRaceInOrderOrSkippedTo()
+    {
+        foreach (string[] gates in new[] { new[] { "1", "2", "3" }, new[] { "1", "3" } })
+        {
+            Race("SpeedRun", 1);
+            GameObject last = Find("checkSpeedRun3");
+            Object.Destroy(last.GetComponent<checkpointSpeed2>());
+            last.AddComponent<checkpointSpeed>().checkSpeedVar = 3;
+            Host.Run(3.1f);
+            foreach (string gate in gates) Pass("/SpeedRun_Group/checkSpeedRun" + gate);
+            Assert.Equal(0, Manager.portail);
+            Assert.True(Table.victoire);
+            Assert.DoesNotContain(Host.log, l => l.Contains("Exception"));
+        }
+    }
+
+    [Fact]
     public void ARaceIsLostToAComputerRiderWithMoreGates()
     {
         Race("Portal", 1);
