@@ -134,7 +134,7 @@ using System.Collections;
             if (hit.collider == null){
                 continue;
             }
-            if (hit.collider.tag== "zoneObstacle"){
+            if (hit.collider.tag== "ZoneObstacle"){
                 continue;
             }
             break;

@@ -114,10 +114,12 @@ public class RuleTests : Game
         Find("limiteTerrain1").transform.position = new Vector3(-100, 0, -100);
         Find("limiteTerrain2").transform.position = new Vector3(100, 0, 100);
         Find("zoneObstacle").transform.position = new Vector3(-50, 0, -50);
+        Find("arbre").transform.position = new Vector3(500, 0, 500);
         var rules = Get<regle>("Main Camera");
-        for (int i = 0; i < 300; i++)
+        for (int i = 0; i < 600; i++)
         {
-            rules.CreationCheck();
+            if (i % 2 == 0) rules.CreationCheck();
+            else rules.CreationCheckLongRoad();
             Vector3 gate = Find("checkpoint").transform.position;
             Assert.InRange(gate.x, -100, 100);
             Assert.InRange(gate.z, -100, 100);
