@@ -235,7 +235,7 @@ public class tableauVictoire : MonoBehaviour
 		// fill and the stored experience is raised once.
 		if(levelCarXp + xpVar < 1000)
 		{
-			if(PlayerPrefs.GetInt("TUTOXP") > 0)
+			if(peu == true && PlayerPrefs.GetInt("TUTOXP") > 0)
 			PlayerPrefs.SetInt("TUTOXP", PlayerPrefs.GetInt("TUTOXP")+1);
 			
 			// The bar moves in 300 px units per 1000 xp and travels at half the gain per second,

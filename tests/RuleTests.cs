@@ -71,11 +71,13 @@ public class RuleTests : Game
     [Fact]
     public void XpBelowAThousandIsKeptAndAboveItSplitsIntoLevelsAndLeftover()
     {
+        PlayerPrefs.SetInt("TUTOXP", 1);
         Race("Portal", 1);
         Table.timeLeftVar = 20;
         Table.victoire = true;
         Host.Run(5);
         Assert.Equal(800, PlayerPrefs.GetInt("LEVELCAR1XP"));
+        Assert.Equal(2, PlayerPrefs.GetInt("TUTOXP"));
         Assert.Equal(1, PlayerPrefs.GetInt("LEVELCAR1"));
         Assert.Contains("default", Get<Animation>("continueV").played);
 
