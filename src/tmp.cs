@@ -306,8 +306,7 @@ public class tmp : MonoBehaviour
 
 	startGet.Montre();
 
-	// Compares the XP menu with 0.7, while the other handlers treat x = 0 as its open position.
-	if(menuXpAssem.transform.localPosition.x == 0.7f) { menuXpAssem.animation.Play("menuXpDisparition"); }
+	if(menuXpAssem.transform.localPosition.x == 0) { menuXpAssem.animation.Play("menuXpDisparition"); }
 	if(menuCredit.transform.localPosition.x == 0.7f) { menuCredit.animation.Play("menuDisparition"); }
 	if(menuSetting.transform.localPosition.x == 0.7f) { menuSetting.animation.Play("menuDisparition"); }
 	if(xpBarAssemCanvas.transform.position.x == 0) { xpBarAssemCanvas.animation.Play("canvasXpAnimOff"); }

@@ -36,6 +36,9 @@ public class MenuTests : Game
         Assert.Contains("camZoom", Get<Animation>("Camera2").played);
         Assert.Contains("canvasXpAnimOn", Get<Animation>("xpBarAssemCanvas").played);
         Assert.False(Host.Click(Find("startAssem")));
+        Find("menuXpAssem").transform.localPosition = Vector3.zero;
+        Click("iconSpeedRun");
+        Assert.Contains("menuXpDisparition", Get<Animation>("menuXpAssem").played);
 
         Click("iconSetting");
         Assert.Contains("default", Get<Animation>("menuSetting").played);
