@@ -133,13 +133,11 @@ public class showCamera : MonoBehaviour
 						// The three flags are only set one at a time by the fly-by coroutines,
 						// each for four seconds, so at most one block runs per frame.
 						if (anim1 == true) {
-								// This branch moves the object in cam, while the other two move
-								// this object, so each leg moves a different transform.
-								cam.transform.LookAt (showCam [showVar1].transform.position);
+								this.transform.LookAt (showCam [showVar1].transform.position);
 								// Speed is 5 units per second along the chosen local direction;
 								// dir5 (Vector3.one) moves about 8.66 units per second because its
 								// length is the square root of 3.
-								cam.transform.Translate (dir [dirVar1] * 5 * Time.deltaTime);
+								this.transform.Translate (dir [dirVar1] * 5 * Time.deltaTime);
 						}
 						if (anim2 == true) {
 								this.transform.LookAt (showCam [showVar2].transform.position);
