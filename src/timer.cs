@@ -180,14 +180,14 @@ public class timer : MonoBehaviour
 			// temps <= 0 test in Update.
 			temps -= 1*Time.deltaTime;
 
-			string a = temps.ToString( "F1" );
-
-			timerText.text = "" + a;
-
 			if(temps <= 0)
 			{
 				temps = 0;
 			}
+
+			string a = temps.ToString( "F1" );
+
+			timerText.text = "" + a;
 		}
 	}
 
