@@ -77,7 +77,7 @@ public class uiFonctionTuto : MonoBehaviour
         if (immobile == true)
         {
             // After a respawn, counts down 0.2 seconds and then returns the car to physics.
-            attendre -= (float)1 * Time.deltaTime;
+            attendre -= 1 * Time.deltaTime;
             if (attendre <= 0)
             {
                 voitureRigid.isKinematic = false;

@@ -37,7 +37,7 @@ public class vitesse : MonoBehaviour
     // Update is called once per frame
     public void Update()
     {
-        timer -= (float)1 * Time.deltaTime;
+        timer -= 1 * Time.deltaTime;
         if (timer <= 0)
         {
             // Halves the raw speed and rounds it to a whole number, e.g. a speed of 241 shows "121
