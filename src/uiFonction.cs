@@ -58,7 +58,6 @@ public class uiFonction : MonoBehaviour
             if (voiture)
             {
                 controlGet = voiture.GetComponent(typeof(VehicleControl)) as VehicleControl;
-                controlGet = voiture.GetComponent(typeof(VehicleControl)) as VehicleControl;
                 voitureRigid = voiture.GetComponent(typeof(Rigidbody)) as Rigidbody;
                 num = num + 1;
             }

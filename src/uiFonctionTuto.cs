@@ -59,7 +59,6 @@ public class uiFonctionTuto : MonoBehaviour
             if (voiture)
             {
                 controlGet = voiture.GetComponent(typeof(VehicleControl)) as VehicleControl;
-                controlGet = voiture.GetComponent(typeof(VehicleControl)) as VehicleControl;
                 voitureRigid = voiture.GetComponent(typeof(Rigidbody)) as Rigidbody;
                 num = num + 1;
             }
