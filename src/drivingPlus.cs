@@ -20,11 +20,11 @@ public class drivingPlus : MonoBehaviour
     public virtual void  Update (){
         // The button animates while the chosen car has bonus points left and its driving stat is
         // below the maximum.
-        if (carCreation.carChoose == 1 && bonusPoint.car1Bonus > 0 && xpBarMenu.drivingCar1 < xpBarMenu.drivingCar1Max && xpBarMenu.drivingCar1 < xpBarMenu.drivingCar1Max)
+        if (carCreation.carChoose == 1 && bonusPoint.car1Bonus > 0 && xpBarMenu.drivingCar1 < xpBarMenu.drivingCar1Max)
 		{
 		    animation.Play();
 		}
-        if (carCreation.carChoose == 2 && bonusPoint.car2Bonus > 0 && xpBarMenu.drivingCar2 < xpBarMenu.drivingCar2Max && xpBarMenu.drivingCar2 < xpBarMenu.drivingCar2Max)
+        if (carCreation.carChoose == 2 && bonusPoint.car2Bonus > 0 && xpBarMenu.drivingCar2 < xpBarMenu.drivingCar2Max)
         {
             animation.Play();
         }

@@ -37,14 +37,12 @@ public class powerPlus : MonoBehaviour
 		// Pulses the button only while a point can be spent.
 		if (carCreation.carChoose									== 1 &&
 			bonusPoint.car1Bonus									> 0  &&
-			!(xpBarMenu.powerCar1									>= xpBarMenu.powerCar1Max) &&
 			!(xpBarMenu.powerCar1									>= xpBarMenu.powerCar1Max))
 		{
 			animation.Play();
 		}
 		if (carCreation.carChoose									== 2 &&
 			bonusPoint.car2Bonus									> 0  &&
-			!(xpBarMenu.powerCar2									>= xpBarMenu.powerCar2Max) &&
 			!(xpBarMenu.powerCar2									>= xpBarMenu.powerCar2Max))
 		{
 			animation.Play();
