@@ -96,8 +96,7 @@ public class pauseEtOptionTuto : MonoBehaviour
 	/// </summary>
 	public virtual	void Update()										//gere les graphisme si on est pause
 	{
-		var check 											= true;
-		if (uiFonctionGet.pauseBool							== check)
+		if (uiFonctionGet.pauseBool)
 		{										
 			if (quality.value == 1)
 			{							
@@ -333,8 +332,7 @@ public class pauseEtOptionTuto : MonoBehaviour
 	/// </summary>
 	public virtual	void Music()										// gere la toggle audio et stockage des donnees
 	{
-		var check 												= true;
-		if (music.isOn											== check)
+		if (music.isOn)
 		{
 			musicSource1.mute 											= false;
 			musicSource2.mute 											= false;

@@ -55,7 +55,6 @@ public class poratilPlIa : MonoBehaviour
 
 	public virtual	void Update()
 	{
-		var check = true;
 
 
 
@@ -74,7 +73,7 @@ public class poratilPlIa : MonoBehaviour
 
 
 		// With nombreIa outside 1..2 no counter is ever updated.
-		if (!timerGet.endGame && timerGet.gameStart == check && gameManagerGet.nombreIa == 1)
+		if (!timerGet.endGame && timerGet.gameStart && gameManagerGet.nombreIa == 1)
 		{
 			
 				if  (peu == 0)
@@ -91,7 +90,7 @@ public class poratilPlIa : MonoBehaviour
 
 		}
 
-		if (!timerGet.endGame && timerGet.gameStart == check && gameManagerGet.nombreIa == 2)
+		if (!timerGet.endGame && timerGet.gameStart && gameManagerGet.nombreIa == 2)
 		{
 		
 				if (peu == 0)

@@ -30,7 +30,6 @@ public class portail : MonoBehaviour
 
 	public virtual	void Update()
 	{
-		var check													= true;
 		portailvar.text												= ""	+ gameManagerGet.portail;
 
 		// portail2 keeps the last count seen, so the animation plays once per change. It also
@@ -38,7 +37,7 @@ public class portail : MonoBehaviour
 		if (portail2												!= gameManagerGet.portail)
 		{
 			peu														= true;
-			if (peu														== check)
+			if (peu)
 			{
 				animation.Play();
 				peu														= false;
