@@ -275,7 +275,6 @@ public class pauseEtOptionTuto : MonoBehaviour
 	public virtual	void Quit()											// charger la page de chargement
 	{
 		AudioListener.pause 									= false;
-		var menustate 											= PlayerPrefs.GetString("MENUSTATE", "None");
 		Time.timeScale 											= 1.0F;
 		Application.LoadLevel("LoadingPage2");
 	}

@@ -280,12 +280,10 @@ public class showCamera : MonoBehaviour
 						AEteindre3Off.SetActive (false);
 						AEteindre4Renderer.renderer.enabled = false;
 
-						float diff = 5000;
-						float want = diff;
 						Vector3 temp = AEteindre5Renderer.transform.localPosition;
 						// Moves this object 5000 units along local x instead of deactivating it;
 						// Allumer sets x back to 0, not to its earlier value.
-						temp.x = want;
+						temp.x = 5000;
 						AEteindre5Renderer.transform.localPosition = temp;
 		}
 
@@ -306,10 +304,8 @@ public class showCamera : MonoBehaviour
 						AEteindre3Off.SetActive (true);
 						AEteindre4Renderer.renderer.enabled = true;
 			
-						float diff = 0;
-						float want = diff;
 						Vector3 temp = AEteindre5Renderer.transform.localPosition;
-						temp.x = want;
+						temp.x = 0;
 						AEteindre5Renderer.transform.localPosition = temp;
 		}
 

@@ -185,9 +185,7 @@ public class timer : MonoBehaviour
 				temps = 0;
 			}
 
-			string a = temps.ToString( "F1" );
-
-			timerText.text = "" + a;
+			timerText.text = temps.ToString( "F1" );
 		}
 	}
 
