@@ -75,11 +75,11 @@ public class checkpointSpeed : MonoBehaviour
 	
 	public virtual void CheckSpeedMoins()
 	{
-		int checkPointTag;
+		int gatesSkipped;
 		checkpointSpeed cpComp;
 		// Number of gates skipped, e.g. expected 3 and this one is 6 gives 3.
-		checkPointTag = (checkSpeedVar - gameManagerGet.checkSpeedVar);
-		StartCoroutine(timerGet.TempsEnMoinsSpeed(checkPointTag));
+		gatesSkipped = (checkSpeedVar - gameManagerGet.checkSpeedVar);
+		StartCoroutine(timerGet.TempsEnMoinsSpeed(gatesSkipped));
 		GameObject go = (GameObject.Find("/SpeedRun_Group/checkSpeedRun" + (checkSpeedVar + 1)));
 		if (go) go.tag = "checkpoint";
 		// Marks every gate from the expected one up to and including this one as passed. The

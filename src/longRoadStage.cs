@@ -134,11 +134,10 @@ public class longRoadStage : MonoBehaviour
 	{
 		if (PlayerPrefs.GetInt("LONGROADLEVELMAX") < x)
 		{
-			var variableStr = "lVar" + x;
 			// Expects an object named "lVar" followed by x, e.g. "lVar7" for stage 7; Find returns
 			// null when it is missing or inactive.
-			var variable = GameObject.Find(variableStr);
-			variable.renderer.enabled = false;
+			var stageIconVar = GameObject.Find("lVar" + x);
+			stageIconVar.renderer.enabled = false;
 		}
 		if( PlayerPrefs.GetInt("LONGROADLEVELMAX") == x)
 		{	

@@ -198,8 +198,8 @@ public class portalStage : MonoBehaviour
 	{	
 		if (PlayerPrefs.GetInt("PORTALLEVELMAX")						< x)
 		{
-			var var2													= GameObject.Find("pVar" + x);
-			var2.renderer.enabled										= false;
+			var stageIconVar											= GameObject.Find("pVar" + x);
+			stageIconVar.renderer.enabled								= false;
 
 		}
 		if (PlayerPrefs.GetInt("PORTALLEVELMAX")						== x)
