@@ -28,7 +28,7 @@ public class distance : MonoBehaviour
 	  if (!voiture || !checkpoint) return;
 	  var dist = Vector3.Distance(checkpoint.transform.position, voiture.transform.position);
 	  // Whole metres, e.g. 123.6 becomes "124m".
-	  distancesText.text = string.Concat(string.Concat(string.Empty, dist.ToString("F0")), "m");
+	  distancesText.text = dist.ToString("F0") + "m";
 	 }
 	 public virtual void Trouver () {
 	  this.checkpoint = GameObject.FindWithTag("checkpoint");

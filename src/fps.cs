@@ -36,7 +36,7 @@ public class fps : MonoBehaviour
         if( timeleft <= 0.0 )
         {
             // At 0.5 s intervals, frames at 60, 60 and 30 fps show "50.00".
-            this.guiText.text = string.Concat (string.Empty, (accum/frames).ToString("f2"));
+            this.guiText.text = (accum/frames).ToString("f2");
             timeleft = updateInterval;			
             accum = 0.0f;
             frames = 0;

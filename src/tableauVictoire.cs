@@ -212,8 +212,8 @@ public class tableauVictoire : MonoBehaviour
 		animation.Play();
 		levelBarAssem.animation.Play();
 		
-		timeLeft.text = string.Empty + timeLeftVar.ToString("F1");
-		xpTime.text = string.Empty + timeLeftVar.ToString("F1");
+		timeLeft.text = timeLeftVar.ToString("F1");
+		xpTime.text = timeLeftVar.ToString("F1");
 		
 		xpMulti.text = "x "+xpMultiVar;
 		

@@ -42,7 +42,7 @@ public class vitesse : MonoBehaviour
         {
             // Halves the raw speed and rounds it to a whole number, e.g. a speed of 241 shows "121
             // km/h".
-            vitesseText.text = string.Empty + (controlGet.speed / 2).ToString("F0") + " km/h";
+            vitesseText.text = (controlGet.speed / 2).ToString("F0") + " km/h";
         }
     }
 
